@@ -98,10 +98,10 @@ namespace obteVex
                 {
                     HttpWebRequest myrq = (HttpWebRequest)HttpWebRequest.Create(url);
 
-                    HttpWebResponse myrp = (HttpWebResponse)myrq.GetResponse();
+                    using HttpWebResponse myrp = (HttpWebResponse)myrq.GetResponse();
                     long totalBytes = myrp.ContentLength;
-                    Stream st = myrp.GetResponseStream();
-                    Stream so = new FileStream(savePathName, FileMode.Create);
+                    using Stream st = myrp.GetResponseStream();
+                    using Stream so = new FileStream(savePathName, FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
                     int osize = st.Read(by, 0, (int)by.Length);
@@ -111,7 +111,7 @@ namespace obteVex
                         System.Windows.Forms.Application.DoEvents();
                         so.Write(by, 0, osize);
                         osize = st.Read(by, 0, (int)by.Length);
-                        percent = (int)(((float)totalDownloadedByte / (float)totalBytes) * 100);
+                        percent = totalBytes > 0 ? (int)(((float)totalDownloadedByte / (float)totalBytes) * 100) : 0;//服务器未给出长度时不显示进度
                         this.Dispatcher.Invoke(new Action(() => { step2.state.Content = "正在下载安装包(" + percent + "%).."; }));
                         this.Dispatcher.Invoke(new Action(() => { step2.setProcess(percent); }));
                     }
@@ -124,13 +124,18 @@ namespace obteVex
                 }
 
                 this.Dispatcher.Invoke(new Action(() => { step2.state.Content = "正在安装.."; }));
-                Process.Start(new ProcessStartInfo()
+                Process unzip = Process.Start(new ProcessStartInfo()
                 {
                     WorkingDirectory = savePath,
                     FileName = "7za.exe",
                     Arguments = "x setup.7z -aoa",
                     WindowStyle = ProcessWindowStyle.Hidden
-                }).WaitForExit();
+                });
+                unzip.WaitForExit();
+                if (unzip.ExitCode != 0)
+                {
+                    throw new Exception("解压失败");
+                }
 
                 this.Dispatcher.Invoke(new Action(() => { step2.state.Content = "正在创建快捷方式.."; }));
                 Shortcut.CreateProgramsShortcut(savePath + "\\vellezo.exe", "tortato", "tortato", savePath + "\\vellezo.exe", null);
