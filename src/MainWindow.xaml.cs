@@ -63,8 +63,8 @@ namespace obteVex
                 this.close_btn.Opacity = 0.5;
                 step2.setProcess(0);
 
-                Thread a = new Thread(new ThreadStart(startSetup));
-                a.Start();
+                Thread setupThread = new Thread(new ThreadStart(startSetup));
+                setupThread.Start();
             }
             else if (index == "3")
             {
