@@ -14,15 +14,15 @@ namespace obteVex
     /// </summary>
     public partial class step1 : Page
     {
-        public MainWindow m;
+        public MainWindow main;
         public step1(MainWindow main)
         {
             InitializeComponent();
-            this.m = main;
+            this.main = main;
         }
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            m.goStep("2");
+            main.goStep("2");
         }
         private void Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -37,7 +37,7 @@ namespace obteVex
                 }
                 else
                 {
-                    m.savePath = Path.Combine(ofd.SelectedPath, "vellezo");
+                    main.savePath = Path.Combine(ofd.SelectedPath, "vellezo");
                 }
             }
         }

@@ -12,7 +12,7 @@ namespace obteVex
     /// </summary>
     public partial class step2 : Page
     {
-        public MainWindow m;
+        public MainWindow main;
         public step2(MainWindow main)
         {
             InitializeComponent();
@@ -22,7 +22,7 @@ namespace obteVex
             slideShowTimer.Start();
             Timer_Elapsed(null, null);
 
-            this.m = main;
+            this.main = main;
         }
         private int nowSlideIndex = 3;
         private void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)

@@ -10,11 +10,11 @@ namespace obteVex
     /// </summary>
     public partial class step3 : Page
     {
-        public MainWindow m;
+        public MainWindow main;
         public step3(MainWindow main)
         {
             InitializeComponent();
-            this.m = main;
+            this.main = main;
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
@@ -25,10 +25,10 @@ namespace obteVex
             }
             if (addDesktop.IsChecked == true)
             {
-                Shortcut.CreateShortcut(Shortcut.GetDeskDir() + "\\tortato.lnk", m.savePath + "\\vellezo.exe", Shortcut.GetDeskDir(), "tortato", m.savePath + "\\vellezo.exe");
+                Shortcut.CreateShortcut(Shortcut.GetDeskDir() + "\\tortato.lnk", main.savePath + "\\vellezo.exe", Shortcut.GetDeskDir(), "tortato", main.savePath + "\\vellezo.exe");
             }
-            Process.Start(m.savePath + "\\vellezo.exe");
-            m.Close();
+            Process.Start(main.savePath + "\\vellezo.exe");
+            main.Close();
         }
     }
 }
