@@ -26,18 +26,18 @@ namespace obteVex
         }
         private void Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            FolderBrowserDialog ofd = new FolderBrowserDialog();
-            ofd.Description = "请选择安装路径";
-            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            folderDialog.Description = "请选择安装路径";
+            if (folderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (string.IsNullOrEmpty(ofd.SelectedPath))
+                if (string.IsNullOrEmpty(folderDialog.SelectedPath))
                 {
                     System.Windows.MessageBox.Show("文件夹路径不能为空", "提示");
                     return;
                 }
                 else
                 {
-                    main.savePath = Path.Combine(ofd.SelectedPath, "vellezo");
+                    main.savePath = Path.Combine(folderDialog.SelectedPath, "vellezo");
                 }
             }
         }
