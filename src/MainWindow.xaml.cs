@@ -89,10 +89,9 @@ namespace obteVex
 
                 this.Dispatcher.Invoke(new Action(() => { step2.state.Content = "正在下载安装包.."; }));
                 WebClient wc = new WebClient();
-                string getURL = wc.DownloadString("http://www.vellezo.example/index/get-pc-download");
+                string url = wc.DownloadString("http://www.vellezo.example/index/get-pc-download");
                 int percent = 0;//进度百分比
                 string savePathName = savePath + "\\setup.7z";
-                string url = getURL;
 
                 try
                 {
