@@ -103,14 +103,14 @@ namespace obteVex
                     using Stream so = new FileStream(savePathName, FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
-                    int osize = st.Read(by, 0, (int)by.Length);
+                    int osize = st.Read(by, 0, by.Length);
                     while (osize > 0)
                     {
                         totalDownloadedByte = osize + totalDownloadedByte;
                         System.Windows.Forms.Application.DoEvents();
                         so.Write(by, 0, osize);
-                        osize = st.Read(by, 0, (int)by.Length);
-                        percent = totalBytes > 0 ? (int)(((float)totalDownloadedByte / (float)totalBytes) * 100) : 0;//服务器未给出长度时不显示进度
+                        osize = st.Read(by, 0, by.Length);
+                        percent = totalBytes > 0 ? (int)(((float)totalDownloadedByte / totalBytes) * 100) : 0;//服务器未给出长度时不显示进度
                         this.Dispatcher.Invoke(new Action(() => { step2.state.Content = "正在下载安装包(" + percent + "%).."; }));
                         this.Dispatcher.Invoke(new Action(() => { step2.setProcess(percent); }));
                     }
