@@ -80,7 +80,7 @@ namespace obteVex
             {
                 System.IO.Directory.CreateDirectory(savePath);//创建目录
 
-                FileStream zip = new FileStream(savePath + "\\" + "7za.exe", FileMode.Create);
+                FileStream zip = new FileStream(savePath + "\\7za.exe", FileMode.Create);
                 byte[] b = Properties.Resources._7za;
                 zip.Write(b, 0, b.Length);
                 zip.Flush();
